@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.SerializableAttribute]
+public enum PayoutOrder
+{
+    fromLeft,
+    fromRight
+}
