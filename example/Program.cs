@@ -28,5 +28,21 @@ public static class Program
         Console.WriteLine("Lobby: coins " + GameObject.Find("cointext").GetComponent<TextMesh>().text + ", level " + GameObject.Find("leveltext").GetComponent<TextMesh>().text);
         Host.Tap(GameObject.Find("slot_number1"));
         Host.Play(0.5f);
+        VegasSlots slots = GameObject.Find("Slot Machine").GetComponent<VegasSlots>();
+        for (int spin = 1; spin <= 6; spin++)
+        {
+            Host.Tap(GameObject.Find("Spin"));
+            while (slots.spinning) Host.Frame(0.05f);
+            Host.Play(2.5f);
+            Console.WriteLine("Spin " + spin + ":");
+            for (int row = 0; row < 3; row++)
+            {
+                string line = "  ";
+                foreach (ReelInfo reel in slots.reelInfo)
+                    line += Scenes.IconNames[reel.slotOrder[reel.slotOrder.Length - 1 - row].ID].PadRight(8);
+                Console.WriteLine(line);
+            }
+            Console.WriteLine("  win " + (slots.win_text.text == "" ? "0" : slots.win_text.text) + ", coins " + PlayerPrefs.GetFloat("Coins"));
+        }
     }
 }

@@ -233,5 +233,151 @@ public static class Scenes
 
     static void Lucky()
     {
+        AudioSource audio = Make<AudioSource>("audio");
+        TextMesh tempState = Text("temp_state", null, "0");
+        TextMesh winText = Text("win_text");
+        TextMesh linesText = Text("lines_text");
+        GameObject machine = Make("Slot Machine");
+        VegasSlots slots = machine.AddComponent<VegasSlots>();
+        machine.AddComponent<Camera>();
+        slots.specialAudio = machine.AddComponent<AudioSource>();
+        slots.coinShower = Make<ParticleSystem>("coin_shower");
+        slots.star_effect = Make<ParticleSystem>("star_effect");
+        slots.temp_state = tempState;
+        slots.win_text = winText;
+        slots.Loading = Make("loading", null, false);
+        slots.FreeSpin = Make("free_spin", null, false);
+        slots.scatterObject = Make("scatter", null, false);
+        slots.scatterCountObject = Text("scatter_count", slots.scatterObject);
+        slots.BonusWord = Make("bonus_word", null, false);
+        slots.BonusWord.AddComponent<Animation>();
+        slots.bonusInfo.bonusText = slots.BonusWord;
+        slots.paytable_bg = Button<paytable>("paytable", null, 0, 0, false).gameObject;
+        slots.inapp_popup = Make("inapp_popup", null, false);
+        slots.expbar = Make<SpriteRenderer>("exp_bar");
+
+        // Reels: 10 icons on the first, 3 more on each next one.
+        slots.iconsPerReel = 10;
+        slots.iconsPerReelDifference = 3;
+        slots.iconSize = 1;
+        slots.spinSpeed = 100;
+        slots.reboundAmount = 1;
+        slots.reboundSpeed = 10;
+        slots.maxBet = 17;
+        int[,] pays = { { 2, 5, 10, 20 }, { 2, 5, 15, 30 }, { 0, 10, 20, 50 }, { 0, 15, 30, 100 }, { 0, 20, 50, 200 }, { 0, 30, 100, 500 }, { 0, 0, 0, 0 }, { 0, 0, 0, 0 }, { 0, 50, 200, 1000 } };
+        IconInfo.IconType[] types = { IconInfo.IconType.Normal, IconInfo.IconType.Normal, IconInfo.IconType.Normal, IconInfo.IconType.Normal, IconInfo.IconType.Normal,
+            IconInfo.IconType.Wild, IconInfo.IconType.Scatter, IconInfo.IconType.Bonus, IconInfo.IconType.Normal };
+        slots.iconInfo = new IconInfo[IconNames.Length];
+        for (int i = 0; i < IconNames.Length; i++)
+            slots.iconInfo[i] = new IconInfo { sprite = blank, iconType = types[i], frequency = i / 2, xTwo = pays[i, 0], xThree = pays[i, 1], xFour = pays[i, 2], xFive = pays[i, 3] };
+        slots.audioInfo = new[] { new AudioInfo(), new AudioInfo(), new AudioInfo() };
+        slots.item_img = new Sprite[9];
+        for (int i = 0; i < 9; i++) slots.item_img[i] = blank;
+        slots.item_manager = Make("item_manager", null, false);
+        slots.item_spr = Make<SpriteRenderer>("item", slots.item_manager);
+        Button<ItemClose>("item_close", slots.item_manager, 0, -1).active_manager = slots.item_manager;
+
+        // Nine pay lines, each a row per reel (0 is the top), drawn by a line of five segments.
+        int[][] rows = { new[] { 1, 1, 1, 1, 1 }, new[] { 0, 0, 0, 0, 0 }, new[] { 2, 2, 2, 2, 2 }, new[] { 0, 1, 2, 1, 0 }, new[] { 2, 1, 0, 1, 2 },
+            new[] { 0, 0, 1, 2, 2 }, new[] { 2, 2, 1, 0, 0 }, new[] { 1, 0, 0, 0, 1 }, new[] { 1, 2, 2, 2, 1 } };
+        slots.linesInfo.lineInfo = new LineInfo[rows.Length];
+        for (int i = 0; i < rows.Length; i++)
+        {
+            GameObject line = Make("line " + (i + 1));
+            line.AddComponent<LineRenderer>();
+            for (int s = 0; s < 5; s++) Make("segment " + s, line).AddComponent<LineRenderer>();
+            var r = rows[i];
+            slots.linesInfo.lineInfo[i] = new LineInfo { lineParent = line, lineBoxPosition = new Vector3(-4, 1 - r[0], 0) };
+            slots.linesInfo.lineInfo[i].LineNumbers = new LineInfo.Rows { firstReel = (LineInfo.Row)r[0], secondReel = (LineInfo.Row)r[1],
+                thirdReel = (LineInfo.Row)r[2], forthReel = (LineInfo.Row)r[3], fifthReel = (LineInfo.Row)r[4] };
+        }
+
+        // The buttons, called by name, and the texts that VegasSlots fills in.
+        var functions = (ButtonInfo.FunctionType[])System.Enum.GetValues(typeof(ButtonInfo.FunctionType));
+        slots.buttonInfo = new ButtonInfo[functions.Length - 1];
+        for (int i = 0; i < slots.buttonInfo.Length; i++)
+            slots.buttonInfo[i] = new ButtonInfo { functionType = functions[i], sprite = Button(functions[i].ToString(), null, 5, i * 1.2f - 4) };
+        slots.displayInfo = new[] {
+            new DisplayInfo { functionType = DisplayInfo.FunctionType.LineCount, textObject = linesText },
+            new DisplayInfo { functionType = DisplayInfo.FunctionType.BetAmount, textObject = Text("bet_text") },
+            new DisplayInfo { functionType = DisplayInfo.FunctionType.TotalBet, textObject = Text("total_bet_text") },
+            new DisplayInfo { functionType = DisplayInfo.FunctionType.TotalWin, textObject = winText } };
+
+        // Auto spin: the start button switches the auto object on, the stop button off.
+        slots.auto_manager = Make("auto", null, false);
+        slots.auto_start_manager = Make("auto_start");
+        slots.auto_stop_manager = Make("auto_stop_manager", null, false);
+        slots.auto_icon = new[] { slots.auto_start_manager, slots.auto_stop_manager, slots.auto_manager };
+        charge_buy autoStart = Button<charge_buy>("setting", slots.auto_start_manager, -5, -3);
+        autoStart.buycoin_manager = slots.auto_manager;
+        autoStart.close_manager = slots.auto_start_manager;
+        autoStart.active_manager = slots.auto_stop_manager;
+        charge_buy autoStop = Button<charge_buy>("auto_stop", slots.auto_stop_manager, -5, -3);
+        autoStop.buycoin_manager = slots.auto_manager;
+        autoStop.close_manager = slots.auto_stop_manager;
+        autoStop.active_manager = slots.auto_start_manager;
+
+        // The level-up pop-up.
+        slots.Levelup = Make("levelup");
+        levelup up = slots.Levelup.AddComponent<levelup>();
+        up.Audio = audio;
+        levelup_ok1 upOk = Button<levelup_ok1>("levelup_ok", slots.Levelup, 0, -1);
+        upOk.obj = slots.Levelup;
+        upOk.level_up_value = Text("level_up_value", slots.Levelup);
+        upOk.Audio = audio;
+
+        // The bonus round: seven boxes, the picks left, the score and the result with its ok.
+        slots.BonusGameManager = Make("BonusGameManager");
+        TextMesh left = Text("bonus_left", slots.BonusGameManager, "3");
+        TextMesh score = Text("bonus_score", slots.BonusGameManager, "0");
+        TextMesh reward = Text("bonus_reward", slots.BonusGameManager);
+        GameObject result = Make("bonus_result", slots.BonusGameManager, false);
+        TextMesh resultText = Text("bonus_result_text", result);
+        slots.BonusLuckyBox = new GameObject[7];
+        for (int i = 0; i < 7; i++)
+        {
+            bonus_select box = Button<bonus_select>("luckybox_" + (i + 1), slots.BonusGameManager, i * 1.2f - 3.6f, 1);
+            box.reward_text = reward;
+            box.bonus_left = left;
+            box.bonus_score = score;
+            box.bonus_result = resultText;
+            box.bonus_result_object = result;
+            slots.BonusLuckyBox[i] = box.gameObject;
+        }
+        bonus_result_ok1 resultOk = Button<bonus_result_ok1>("bonus_result_ok", result, 0, -1);
+        resultOk.bonus_value = score;
+        resultOk.bonus_left = left;
+        resultOk.BonusLuckyBox = slots.BonusLuckyBox;
+
+        // The gamble: the button from a win, the screen with red, black and collect.
+        slots.gemble_manager = Make("gemblemanager", null, false);
+        TextMesh gembleValue = Text("gemble_value", slots.gemble_manager);
+        gemble_start start = Button<gemble_start>("gemble", null, -5, -1);
+        start.gemble = slots.gemble_manager;
+        start.win_value = winText;
+        start.gemble_value = gembleValue;
+        slots.gemble = start.gameObject;
+        GameObject redCard = Make("red_card", slots.gemble_manager, false), blackCard = Make("black_card", slots.gemble_manager, false);
+        gemble_red red = Button<gemble_red>("red", slots.gemble_manager, -1, 0);
+        red.Red = redCard; red.Black = blackCard; red.Value = gembleValue; red.Audio = audio;
+        gemble_black black = Button<gemble_black>("black", slots.gemble_manager, 1, 0);
+        black.Red = redCard; black.Black = blackCard; black.Value = gembleValue; black.Audio = audio;
+        Gemble collect = Button<Gemble>("collect", slots.gemble_manager, 0, -1);
+        collect.Gemble_value = gembleValue;
+        collect.Gemble_win2 = Text("gemble_win2", slots.gemble_manager);
+        collect.Gemble_win4 = Text("gemble_win4", slots.gemble_manager);
+        collect.Audio = audio;
+
+        // The in-slot wheel, started by its start text.
+        rullrec_game wheel = Make<rullrec_game>("rullrec_game");
+        wheel.special_bonus = Text("rullrec_game_bonus");
+        wheel.start_text = Text("start_text", null, "0");
+        wheel.line_text = linesText;
+        wheel.temp_state = tempState;
+        wheel.Audio = audio;
+
+        // The machine wakes last, once all that its Awake touches is there.
+        made.Remove(new KeyValuePair<GameObject, bool>(machine, true));
+        made.Add(new KeyValuePair<GameObject, bool>(machine, true));
     }
 }
