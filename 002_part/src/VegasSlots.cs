@@ -744,6 +744,7 @@ public void Spin(float Deduction) //When we hit the spin button
 			PlayerPrefs.SetFloat("Coins", userData.coins);
 			userData.AddExperience(betAmounts[(int)currentBet]*lineCount);
 			ItemCheck();
+			SpinCount();
 			// The outcome is fixed here, before any animation: new reels are built and paid out at
 			// once, and the animation only reveals the result.
 			GenerateNewReels(); /* this is where we generate random iconSprites - we put it in spin coz of SPEED.*/
@@ -943,11 +944,10 @@ public void CalculatePayout() //Payout engine
 		
 		//xTwo,3,4,5//when winning a payout//start line effect
 		//x2
-		if(iconInfo[payout.ID].xTwo > 0)//if there's at least 1 amount xty
+		if(payout.amount == 2 && iconInfo[payout.ID].xTwo > 0)//a run of exactly two, where the icon has a two-of-a-kind prize
 		if(iconInfo[payout.ID].iconType == IconInfo.IconType.Normal || iconInfo[payout.ID].iconType == IconInfo.IconType.Wild)
 		{
-		// A two-of-a-kind value is written only when xTwo > 0, whatever the run length. A run of 3
-		// to 5 below overwrites it, so only the longest tier counts.
+		// A run of exactly two pays xTwo; runs of 3 to 5 pay their own tiers below.
 		linesInfo.lineInfo[chances].winningValue = iconInfo[payout.ID].xTwo*betAmounts[(int)currentBet];
 		linesInfo.lineInfo[chances].winner = true;
 				linesInfo.lineInfo[chances].winningIconIDs = new int[2];
@@ -1311,12 +1311,12 @@ IEnumerator EndBonusGame() //to all the items in the box - End Bonus Game
 }
 
 
-public void IncreaseLines() //Lines
+public void DecreaseLines() //Lines
 {
 	if(!spinning && !inBonusGame && !scatterSpinning)
 	{
-		// The names are swapped: IncreaseLines lowers lineCount and wraps from 1 to the maximum,
-		// and DecreaseLines does the reverse.
+		// DecreaseLines lowers lineCount and wraps from 1 to the maximum; IncreaseLines does the
+		// reverse.
 		if(lineCount > 1)
 		lineCount--;
 		else
@@ -1327,7 +1327,7 @@ public void IncreaseLines() //Lines
 	}
 }
 
-public void DecreaseLines() //Lines button only
+public void IncreaseLines() //Lines button only
 {
 	if(!spinning && !inBonusGame && !scatterSpinning)
 	{
@@ -1358,11 +1358,11 @@ public void SetVisuals() //the icon effect from light to dark or front->back.
 	
 }
 
-public void IncreaseBet() //bet +
+public void DecreaseBet() //bet -
 {
 	if(!spinning && !inBonusGame && !scatterSpinning)
 	{
-		// IncreaseBet moves toward index 0 and wraps to maxBet; DecreaseBet is the mirror image.
+		// DecreaseBet moves toward index 0 and wraps to maxBet; IncreaseBet is the mirror image.
 		if(currentBet == 0)
 			currentBet = maxBet;
 		else
@@ -1372,7 +1372,7 @@ public void IncreaseBet() //bet +
 	}
 }
 
-public void DecreaseBet() //bet -
+public void IncreaseBet() //bet +
 {
 	if(!spinning && !inBonusGame && !scatterSpinning)
 	{
