@@ -41,7 +41,11 @@ public class SlotTests : GameTest
     public void SpinPaysTheLinesAndCountsTheWinUp()
     {
         VegasSlots slots = EnterSlots(1000);
-        Spin(slots, CherryLine);
+        Host.Tap(Find("Spin"));
+        Assert.Equal(1000 - 9, Coins);
+        Deal(slots, CherryLine);
+        while (slots.spinning) Host.Frame(0.05f);
+        Host.Frame();
         Assert.Equal(1000 - 9 + 5, Coins);
         Assert.Equal("5", Text("win_text").text);
         Assert.True(Find("gemble").activeSelf);
@@ -116,15 +120,6 @@ public class SlotTests : GameTest
     }
 
     [Fact]
-    public void FiveScattersGiveFifteenFreeSpins()
-    {
-        VegasSlots slots = EnterSlots(1000);
-        Host.Tap(Find("Spin"));
-        Deal(slots, "scatter bell scatter seven lemon", "bell scatter bar scatter bell", "seven lemon bell bar scatter");
-        Assert.Equal(15, slots.tempScatter);
-    }
-
-    [Fact]
     public void BonusIconsOnALineOpenTheBoxesWhosePicksPayLevelTimesScore()
     {
         VegasSlots slots = EnterSlots(1000, level: 2);
@@ -142,11 +137,12 @@ public class SlotTests : GameTest
     }
 
     [Fact]
-    public void BonusIconsOffALineStartNoBonus()
+    public void FiveScattersAnywhereGiveFifteenFreeSpinsButBonusIconsOffALineNoBonus()
     {
         VegasSlots slots = EnterSlots(1000);
         Host.Tap(Find("Spin"));
-        Deal(slots, "bonus bell bonus seven lemon", "cherry bar lemon bonus seven", "seven lemon bell bell bar");
+        Deal(slots, "scatter bonus scatter seven lemon", "bell scatter bar scatter bonus", "seven lemon bonus bar scatter");
+        Assert.Equal(15, slots.tempScatter);
         Assert.Equal(0, slots.tempBonusState);
     }
 

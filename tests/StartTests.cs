@@ -13,13 +13,4 @@ public class StartTests : GameTest
         Host.Play(5.1f);
         Assert.Equal("Dally", Application.loadedLevelName);
     }
-
-    [Fact]
-    public void SpinTakesLinesTimesBetFromCoinsAndSavesIt()
-    {
-        VegasSlots slots = EnterSlots(1000);
-        Host.Tap(Find("Spin"));
-        Assert.True(slots.spinning);
-        Assert.Equal(1000 - 9 * 1f, Coins);
-    }
 }
