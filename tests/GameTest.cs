@@ -30,6 +30,7 @@ public abstract class GameTest
     {
         Application.LoadLevel(scene);
         Host.Frame();
+        Host.Frame();
     }
 
     // A profile whose daily offers are all taken, so the lobby opens no pop-up.
