@@ -205,6 +205,77 @@ public static class Scenes
         winner.jackpot_name = Text("jackpot_name", winner.game_object);
         winner.jackpot_value = Text("jackpot_value", winner.game_object);
 
+        // The lobby gamble: the stake pop-up, the gamble screen, and the replay offered after a loss.
+        GameObject betting = Make("betting_popup", null, false);
+        GameObject gemble = Make("gemblemanager", null, false);
+        GameObject replay = Make("replay_popup", null, false);
+        TextMesh stake = Text("betting_value", betting);
+        TextMesh gembleValue = GambleScreen(gemble, audio, replay, slotIcons);
+        var bets = new[] { Button<lobby_betting>("GiftBonus", slotIcons, 3, 2), Button<lobby_betting>("left_button", betting, -2, 0),
+            Button<lobby_betting>("right_button", betting, 2, 0), Button<lobby_betting>("gemble_ok", betting, 0, -1),
+            Button<lobby_betting>("cancel", betting, 0, -2), Button<lobby_betting>("replay_ok", replay), Button<lobby_betting>("replay_cancel", replay, 0, -1) };
+        foreach (lobby_betting bet in bets)
+        {
+            bet.Audio = audio;
+            bet.reward_value = stake;
+            bet.gemble_total_value = gembleValue;
+            bet.gemble_popup = bet.name.StartsWith("replay") ? replay : betting;
+            bet.active_manager = bet.name == "gemble_ok" ? gemble : slotIcons;
+        }
+
+        // The coin gacha: its pop-up, the boxes after two seconds, and the prize.
+        GameObject gachaPopup = Make("gacha_popup", null, false);
+        GameObject gachaCoins = Make("gacha_coin_manager", gachaPopup);
+        GameObject gachaBoxes = Make("gacha_boxes", gachaPopup, false);
+        GameObject gachaReward = Make("gacha_reward", null, false);
+        TextMesh gachaValue = Text("gacha_reward_value", gachaReward);
+        var gachas = new[] { Button<gacha>("CoinGacha", slotIcons, 3, 1), gachaCoins.AddComponent<gacha>(), Button<gacha>("gacha_box1", gachaBoxes, -1.5f, 0),
+            Button<gacha>("gacha_box2", gachaBoxes, 0, 0), Button<gacha>("gacha_box3", gachaBoxes, 1.5f, 0), Button<gacha>("gacha_cancel", gachaPopup, 0, -2),
+            Button<gacha>("gacha_reward_ok", gachaReward) };
+        foreach (gacha g in gachas)
+        {
+            g.Audio = audio;
+            g.gacha_popup = gachaPopup;
+            g.active_manager = slotIcons;
+            g.gacha_coin_manager = gachaCoins;
+            g.reward_manager = g.name.StartsWith("gacha_box") ? gachaReward : gachaBoxes;
+            g.reward_value = gachaValue;
+        }
+
+        // The coin shop and the VIP panel, opened from the lobby, with the other screens' doors.
+        GameObject vip = Make("vip_manager", null, false);
+        TextMesh buyText = Text("buy_text", buycoin, "0");
+        var packages = new buycoin_select[6];
+        for (int i = 0; i < 6; i++) packages[i] = Button<buycoin_select>("buycoin_" + (i + 1), buycoin, i * 1.2f - 3, 1);
+        foreach (buycoin_select package in packages)
+        {
+            package.buycoin1 = packages[0].gameObject; package.buycoin2 = packages[1].gameObject; package.buycoin3 = packages[2].gameObject;
+            package.buycoin4 = packages[3].gameObject; package.buycoin5 = packages[4].gameObject; package.buycoin6 = packages[5].gameObject;
+            package.buy_text = buyText;
+        }
+        string[] shop = { "charge_buy", "candy_event_manager", "collection", "vip_icon", "buycoin_bg", "buycoin_button1", "buycoin_button2", "buycoin_button3",
+            "buycoin_button4", "sale_button", "bigsale_button", "fullsale_button", "vip_join", "vip_bg" };
+        for (int i = 0; i < shop.Length; i++)
+        {
+            bool onVip = shop[i].StartsWith("vip_") && shop[i] != "vip_icon";
+            charge_buy buy = Button<charge_buy>(shop[i], i < 4 ? slotIcons : onVip ? vip : buycoin, i % 7 - 3, -1 - i / 7);
+            buy.buycoin_manager = shop[i].StartsWith("vip_") ? vip : buycoin;
+            buy.close_manager = slotIcons;
+        }
+
+        // The promotions: free coins and more games panels, and the notice.
+        GameObject freecoin = Make("freecoin_manager", null, false);
+        GameObject games = Make("game_manager", null, false);
+        foreach (string name in new[] { "freecoin", "ad_ok", "buy_game", "ad_ok_game" })
+        {
+            ad_ok ad = Button<ad_ok>(name, name == "freecoin" || name == "buy_game" ? slotIcons : name == "ad_ok" ? freecoin : games, 3, name.EndsWith("game") ? -2 : -3);
+            ad.Audio = audio;
+            ad.manager = name.EndsWith("game") ? games : freecoin;
+            ad.slot_manager = slotIcons;
+            ad.bigsale_manager = bigsale;
+        }
+        Button<notice_popup>("notice", slotIcons, -3, -2);
+
         Lobby lobby = Make<Lobby>("Lobby");
         lobby.userData = UserDataPrefab();
         lobby.loading = loading;
@@ -223,12 +294,76 @@ public static class Scenes
         lobby.lobby_state = lobbyState;
     }
 
+    // The gamble screen: red and black double the value or lose it, collect banks it. After a loss
+    // the screen closes and lossShows, if any, opens; after a collect slotIcon, if any, shows again.
+    static TextMesh GambleScreen(GameObject manager, AudioSource audio, GameObject lossShows, GameObject slotIcon)
+    {
+        TextMesh value = Text("gemble_value", manager);
+        GameObject redCard = Make("red_card", manager, false), blackCard = Make("black_card", manager, false);
+        gemble_red red = Button<gemble_red>("red", manager, -1, 0);
+        red.Red = redCard; red.Black = blackCard; red.Value = value; red.Audio = audio; red.SlotIcon = lossShows;
+        gemble_black black = Button<gemble_black>("black", manager, 1, 0);
+        black.Red = redCard; black.Black = blackCard; black.Value = value; black.Audio = audio; black.SlotIcon = lossShows;
+        Gemble collect = Button<Gemble>("collect", manager, 0, -1);
+        collect.Gemble_value = value;
+        collect.Gemble_win2 = Text("gemble_win2", manager);
+        collect.Gemble_win4 = Text("gemble_win4", manager);
+        collect.Audio = audio;
+        collect.SlotIcon = slotIcon;
+        return value;
+    }
+
     static void CandySpin()
     {
+        AudioSource audio = Make<AudioSource>("audio");
+        GameObject main = Make("candy_main");
+        GameObject result = Make("candy_result", null, false);
+        GameObject effect = Make("candy_effect", null, false);
+        Animator spin = Make<Animator>("candy_spin_ani", main);
+        TextMesh candy = Text("candy_text", main), total = Text("total_candy_text", main), coins = Text("coin_text", main);
+        TextMesh period = Text("period_text", main), index = Text("reward_item_index", result), value = Text("reward_value", result);
+        var items = new GameObject[5];
+        var remains = new TextMesh[5];
+        for (int i = 0; i < 5; i++)
+        {
+            items[i] = Make("reward_item" + (i + 1), result, false);
+            remains[i] = Text("remains" + (i + 1), main);
+        }
+        foreach (var button in new[] { Button<CandySpin>("spin_ok", main), Button<CandySpin>("s_ok", result), Button<CandySpin>("cancel", main, -3, -2) })
+        {
+            button.Audio = audio;
+            button.spin_ani = spin;
+            button.candy_text = candy;
+            button.total_candy_text = total;
+            button.coinText = coins;
+            button.period_text = period;
+            button.reward_item_index = index;
+            button.reward_value = value;
+            button.candy_effect = effect;
+            button.reward_item_manager = items;
+            button.remains = remains;
+            button.close_manager = result;
+            button.active_manager = button.name == "spin_ok" ? result : main;
+        }
     }
 
     static void Collection()
     {
+        AudioSource audio = Make<AudioSource>("audio");
+        GameObject popup = Make("collection_reward", null, false);
+        Collection reward = Button<Collection>("reward_button", null, 0, -2);
+        for (int i = 0; i < 9; i++)
+        {
+            reward.img_manager[i] = Make<SpriteRenderer>("item" + (i + 1), null, true, i - 4, 1);
+            reward.value_manager[i] = Text("item_count" + (i + 1), reward.img_manager[i].gameObject);
+        }
+        reward.Reward_Button = reward.GetComponent<SpriteRenderer>();
+        GameObject main = Make("collection_main");
+        foreach (var c in new[] { reward, Button<Collection>("s_ok", popup), Button<Collection>("cancel", null, -3, -2) })
+        {
+            c.Audio = audio;
+            c.active_manager = c.name == "cancel" ? main : popup;
+        }
     }
 
     static void Lucky()
@@ -351,22 +486,12 @@ public static class Scenes
 
         // The gamble: the button from a win, the screen with red, black and collect.
         slots.gemble_manager = Make("gemblemanager", null, false);
-        TextMesh gembleValue = Text("gemble_value", slots.gemble_manager);
+        TextMesh gembleValue = GambleScreen(slots.gemble_manager, audio, null, null);
         gemble_start start = Button<gemble_start>("gemble", null, -5, -1);
         start.gemble = slots.gemble_manager;
         start.win_value = winText;
         start.gemble_value = gembleValue;
         slots.gemble = start.gameObject;
-        GameObject redCard = Make("red_card", slots.gemble_manager, false), blackCard = Make("black_card", slots.gemble_manager, false);
-        gemble_red red = Button<gemble_red>("red", slots.gemble_manager, -1, 0);
-        red.Red = redCard; red.Black = blackCard; red.Value = gembleValue; red.Audio = audio;
-        gemble_black black = Button<gemble_black>("black", slots.gemble_manager, 1, 0);
-        black.Red = redCard; black.Black = blackCard; black.Value = gembleValue; black.Audio = audio;
-        Gemble collect = Button<Gemble>("collect", slots.gemble_manager, 0, -1);
-        collect.Gemble_value = gembleValue;
-        collect.Gemble_win2 = Text("gemble_win2", slots.gemble_manager);
-        collect.Gemble_win4 = Text("gemble_win4", slots.gemble_manager);
-        collect.Audio = audio;
 
         // The in-slot wheel, started by its start text.
         rullrec_game wheel = Make<rullrec_game>("rullrec_game");

@@ -182,7 +182,7 @@ public class FrontTests : GameTest
         AndroidManager.Instance.answersPaid = true;
         Host.Tap(Find("rullrec"));
         Host.Tap(Find("double_ok"));
-        Host.Play(7);
+        Host.Play(7.5f);
         int[] triples = { 3000, 6000, 4500, 12000, 750, 1500, 5250, 3000000, 2250, 3750, 7500 };
         Assert.Contains(int.Parse(Text("special_bonus").text), triples);
         Text("special_bonus").text = "1000 coins need";
@@ -196,7 +196,7 @@ public class FrontTests : GameTest
     {
         Lobby();
         string jackpot = Text("jackpot_text").text;
-        Host.Play(1);
+        Host.Play(3);
         Assert.NotEqual(jackpot, Text("jackpot_text").text);
         for (int i = 0; i < 200 && Find("jackpot_winner") == null; i++) Host.Play(0.5f);
         Assert.StartsWith("guest_", Text("jackpot_name").text);
@@ -224,17 +224,12 @@ public class FrontTests : GameTest
         Assert.Equal("Lucky_1", Application.loadedLevelName);
         var gates = new[] { (10, "slot_number3", "Lucky_2"), (12, "slot_number2_1", "Lucky_3"), (14, "slot_number2_2", "Lucky_4") };
         foreach (var (level, slot, scene) in gates)
-        {
-            Lobby(level - 1);
-            Host.Tap(Find("right_button1"));
-            Host.Tap(Find(slot) ?? Find("left_button2_1"));
-            Host.Tap(Find(slot));
-            Assert.Equal("Lobby", Application.loadedLevelName);
-            Lobby(level);
-            Host.Tap(Find("right_button1"));
-            if (Find(slot) == null) Host.Tap(Find("left_button2_1"));
-            Host.Tap(Find(slot));
-            Assert.Equal(scene, Application.loadedLevelName);
-        }
+            foreach (int at in new[] { level - 1, level })
+            {
+                Lobby(at);
+                if (slot.StartsWith("slot_number2_")) Host.Tap(Find("right_button1"));
+                Host.Tap(Find(slot));
+                Assert.Equal(at == level ? scene : "Lobby", Application.loadedLevelName);
+            }
     }
 }

@@ -154,6 +154,7 @@ public class SlotTests : GameTest
         Assert.NotNull(Find("auto"));
         Host.Frame();
         Assert.True(slots.spinning);
+        Deal(slots, CherryLine);
         while (slots.spinning) Host.Frame(0.05f);
         Host.Play(1.5f);
         Assert.False(slots.spinning);
@@ -188,9 +189,9 @@ public class SlotTests : GameTest
         PlayerPrefs.SetInt("SpinCount", 48);
         PlayerPrefs.SetInt("Candy", 1);
         VegasSlots slots = EnterSlots(1000);
-        Spin(slots);
+        Spin(slots, CherryLine);
         Assert.Equal(1, PlayerPrefs.GetInt("Candy"));
-        Spin(slots);
+        Spin(slots, CherryLine);
         Assert.Equal(2, PlayerPrefs.GetInt("Candy"));
         Assert.Equal(0, PlayerPrefs.GetInt("SpinCount"));
         while (Find("item_manager") == null) slots.ItemCheck();
