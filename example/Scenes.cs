@@ -21,6 +21,7 @@ public static class Scenes
         Host.Register("Lucky", () => Build(Lucky));
         Host.Register("CandySpin", () => Build(CandySpin));
         Host.Register("Collection", () => Build(Collection));
+        Host.Register("MoreGames", () => Build(MoreGames));
     }
 
     // Objects are made inactive and switched on in the order made once the scene's fields are set,
@@ -72,6 +73,11 @@ public static class Scenes
     static void Logo()
     {
         Make<Logo>("Logo");
+    }
+
+    static void MoreGames()
+    {
+        Make<MoreGameProcessor>("MoreGameProcessor");
     }
 
     static void Title()

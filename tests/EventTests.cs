@@ -13,9 +13,13 @@ public class EventTests : GameTest
 
     static void Unpaid(string product) { Assert.True(Logged("Buy " + product + ": unpaid")); }
 
-    static void Remains(params int[] left)
+    // The candy spin screen with one candy and the prizes left.
+    static void CandySpin(params int[] left)
     {
+        Profile(1000);
+        PlayerPrefs.SetInt("Candy", 1);
         for (int i = 0; i < 5; i++) PlayerPrefs.SetInt("Remains" + (i + 1), left[i]);
+        Open("CandySpin");
     }
 
     // Red until a loss; returns the value that the loss took.
@@ -77,10 +81,7 @@ public class EventTests : GameTest
     [Fact]
     public void CandySpinSpendsACandyAndDrawsAPrizeAfterFiveSeconds()
     {
-        Profile(1000);
-        PlayerPrefs.SetInt("Candy", 1);
-        Remains(1, 1, 1, 10, 40);
-        Open("CandySpin");
+        CandySpin(1, 1, 1, 10, 40);
         Assert.Equal("1", Text("candy_text").text);
         Assert.Equal("53", Text("total_candy_text").text);
         Assert.Equal("1,000.00", Text("coin_text").text);
@@ -108,10 +109,7 @@ public class EventTests : GameTest
     [Fact]
     public void CandySpinDrawsWhatIsLeftAndRefillsTheTableOnceAllAreGone()
     {
-        Profile(1000);
-        PlayerPrefs.SetInt("Candy", 1);
-        Remains(0, 0, 0, 1, 0);
-        Open("CandySpin");
+        CandySpin(0, 0, 0, 1, 0);
         Host.Tap(Find("spin_ok"));
         Host.Play(5.1f);
         Assert.Equal("3", Text("reward_item_index").text);

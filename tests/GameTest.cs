@@ -12,6 +12,8 @@ public abstract class GameTest
     static GameTest()
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "slots-tests", "playerprefs.txt"));
+        // The game's HTTP requests go to the content-server stand-in on this machine.
+        Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ContentServer.Port);
     }
 
     protected GameTest()

@@ -1,0 +1,37 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+
+public class MoreGamesTests : GameTest
+{
+    const string Store = "OpenURL https://play.google.com/store/apps/details?id=com.example.";
+
+    [Fact]
+    public void GameListComesFromTheContentServerScrollsAndOpensARowsAddress()
+    {
+        TcpListener server = ContentServer.Start(ContentServer.Port, Path.Combine(AppContext.BaseDirectory, "files"));
+        try
+        {
+            MoreGameProcessor.game_list = new GameInfo[0];
+            Open("MoreGames");
+            Host.Play(0.3f);
+            GameInfo[] games = MoreGameProcessor.game_list;
+            Assert.Equal(3, games.Length);
+            Assert.Equal(Store.Substring(8) + "second", games[1].Url);
+            for (int i = 0; i < 200 && Array.Exists(games, g => g.Icon == null); i++) Host.Play(0.05f, wallClock: true);
+            Assert.All(games, g => Assert.NotNull(g.Icon));
+            var rightSide = new Vector2(Screen.width - 100, Screen.height - 80);
+            Host.Tap(rightSide);
+            Assert.True(Logged(Store + "first"));
+            Host.Drag(new Vector2(400, 100), new Vector2(400, 340));
+            Host.Tap(rightSide);
+            Assert.True(Logged(Store + "second"));
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+}
