@@ -61,7 +61,6 @@ namespace UnityEngine
         {
             return new Sprite { size = new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0) };
         }
-        public Bounds bounds { get { return new Bounds(Vector3.zero, size); } }
     }
 
     public class GUISkin { }

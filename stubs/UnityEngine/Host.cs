@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Host
     {
-        class Routine { public MonoBehaviour owner; public IEnumerator body; public object wait; public float until; public Coroutine handle; }
+        class Routine { public MonoBehaviour owner; public IEnumerator body; public object wait; public float until; public int frame; public Coroutine handle; }
         class Pending { public MonoBehaviour owner; public string method; public float due; }
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -19,6 +19,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]>();
         static GameObject pressed, released;
+        static int frames;
         internal static string levelToLoad;
 
         // Everything Debug.Log wrote, in order: scripts' messages, logged exceptions, opened addresses.
@@ -44,6 +45,7 @@ namespace UnityEngine
         // Runs one frame: due Awake/Start, Update, coroutines and Invokes, OnGUI, then a requested LoadLevel.
         public static void Frame(float deltaTime = 0.02f)
         {
+            frames++;
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
             if (pressed && pressed.activeInHierarchy) Notify(pressed, "OnMouseDown");
@@ -196,6 +198,7 @@ namespace UnityEngine
         static void Step(Routine r)
         {
             if (!r.owner || !r.owner.gameObject.activeInHierarchy) { routines.Remove(r); return; }
+            if (r.frame == frames) return;
             if (r.wait is WaitForSeconds && Time.time < r.until) return;
             if (r.wait is WWW www && !www.isDone) return;
             if (r.wait is Coroutine c && !c.done) return;
@@ -209,6 +212,7 @@ namespace UnityEngine
             catch (Exception e) { Debug.LogError(e.ToString()); more = false; }
             if (!more) { routines.Remove(r); r.handle.done = true; return; }
             r.wait = r.body.Current;
+            r.frame = frames;
             if (r.wait is WaitForSeconds w) r.until = Time.time + w.seconds;
         }
 

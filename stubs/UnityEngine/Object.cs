@@ -118,7 +118,6 @@ namespace UnityEngine
             Host.objects.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return activeSelfValue; } }
         public bool active { get { return activeSelfValue; } }
         public bool activeInHierarchy
@@ -244,7 +243,7 @@ namespace UnityEngine
                 position = world;
             }
         }
-        public Transform root { get { return parentValue == null ? this : parentValue.root; } }
+        internal Transform root { get { return parentValue == null ? this : parentValue.root; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
 

@@ -103,7 +103,7 @@ namespace UnityEngine
             Save();
         }
 
-        public static void Save()
+        static void Save()
         {
             var lines = new List<string>();
             foreach (var pair in Values)
