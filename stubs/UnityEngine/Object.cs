@@ -266,17 +266,14 @@ namespace UnityEngine
                 if (f.GetValue(c) != null) continue;
                 if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
                 else if (f.FieldType.IsDefined(typeof(SerializableAttribute), false) && f.FieldType.IsClass && !typeof(Object).IsAssignableFrom(f.FieldType)
-                    && f.FieldType != typeof(string) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
+                    && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
                     f.SetValue(c, Activator.CreateInstance(f.FieldType));
             }
         }
 
         internal static Type FindType(string name)
         {
-            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-                foreach (Type t in a.GetTypes())
-                    if (t.Name == name && typeof(Component).IsAssignableFrom(t)) return t;
-            throw new ArgumentException("no component type " + name);
+            return typeof(Component).Assembly.GetType("UnityEngine." + name, true);
         }
     }
 }
