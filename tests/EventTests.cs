@@ -4,15 +4,6 @@ using Xunit;
 // The lobby gamble, candy spin, collection, gacha, coin shop and promotions, by taps and frames.
 public class EventTests : GameTest
 {
-    static void Lobby(float coins)
-    {
-        Profile(coins);
-        Open("Lobby");
-        Host.Play(0.2f);
-    }
-
-    static void Unpaid(string product) { Assert.True(Logged("Buy " + product + ": unpaid")); }
-
     // The candy spin screen with one candy and the prizes left.
     static void CandySpin(params int[] left)
     {

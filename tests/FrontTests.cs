@@ -5,15 +5,6 @@ using Xunit;
 // Splash, title, daily reward, lobby, hourly bonus, daily wheel and slot select, by taps and frames.
 public class FrontTests : GameTest
 {
-    static void Lobby(int level = 1)
-    {
-        Profile(1000, level);
-        Open("Lobby");
-        Host.Play(0.2f);
-    }
-
-    static void Unpaid(string product) { Assert.True(Logged("Buy " + product + ": unpaid")); }
-
     [Fact]
     public void SplashLoadsTheTitleAfterTwoSeconds()
     {
@@ -132,14 +123,14 @@ public class FrontTests : GameTest
     [Fact]
     public void SlotsTwoAndThreeAreLockedBelowLevelsFiveAndTenWithoutUnlock()
     {
-        Lobby(4);
+        Lobby(level: 4);
         Assert.NotNull(Find("lock1"));
         Assert.NotNull(Find("lock2"));
-        Lobby(5);
+        Lobby(level: 5);
         Assert.Null(Find("lock1"));
         Assert.NotNull(Find("lock2"));
         PlayerPrefs.SetInt("Unlock2", 1);
-        Lobby(1);
+        Lobby(level: 1);
         Assert.NotNull(Find("lock1"));
         Assert.Null(Find("lock2"));
     }
@@ -212,21 +203,21 @@ public class FrontTests : GameTest
     [Fact]
     public void SlotSelectOpensEachMachineFromItsLevelAndElseBuysTheUnlock()
     {
-        Lobby(4);
+        Lobby(level: 4);
         Host.Tap(Find("slot_number2"));
         Host.Tap(Find("slot_number3"));
         Assert.Equal("Lobby", Application.loadedLevelName);
         Unpaid("newyork_unlock1");
         Unpaid("newyork_unlock2");
         PlayerPrefs.SetInt("Unlock1", 1);
-        Lobby(4);
+        Lobby(level: 4);
         Host.Tap(Find("slot_number2"));
         Assert.Equal("Lucky_1", Application.loadedLevelName);
         var gates = new[] { (10, "slot_number3", "Lucky_2"), (12, "slot_number2_1", "Lucky_3"), (14, "slot_number2_2", "Lucky_4") };
         foreach (var (level, slot, scene) in gates)
             foreach (int at in new[] { level - 1, level })
             {
-                Lobby(at);
+                Lobby(level: at);
                 if (slot.StartsWith("slot_number2_")) Host.Tap(Find("right_button1"));
                 Host.Tap(Find(slot));
                 Assert.Equal(at == level ? scene : "Lobby", Application.loadedLevelName);

@@ -48,16 +48,23 @@ public abstract class GameTest
         PlayerPrefs.SetString("BigSale", "done");
     }
 
-    // From the lobby into the slot machine, as the player goes.
-    protected static VegasSlots EnterSlots(float coins = 1000, int level = 1)
+    protected static void Lobby(float coins = 1000, int level = 1)
     {
         Profile(coins, level);
         Open("Lobby");
         Host.Play(0.2f);
+    }
+
+    // From the lobby into the slot machine, as the player goes.
+    protected static VegasSlots EnterSlots(float coins = 1000, int level = 1)
+    {
+        Lobby(coins, level);
         Host.Tap(Find("slot_number1"));
         Host.Frame();
         return Find("Slot Machine").GetComponent<VegasSlots>();
     }
 
     protected static bool Logged(string text) { return Host.Log.Exists(line => line.Contains(text)); }
+
+    protected static void Unpaid(string product) { Assert.True(Logged("Buy " + product + ": unpaid")); }
 }
