@@ -181,8 +181,7 @@ public class EventTests : GameTest
     {
         Profile(1000);
         PlayerPrefs.SetString("BigSale", "go");
-        Open("Lobby");
-        Host.Play(0.2f);
+        OpenLobby();
         Host.Tap(Find("inapp_ok"));
         Unpaid("newyork_bigsale");
         AndroidManager.Instance.answersPaid = true;
@@ -196,8 +195,7 @@ public class EventTests : GameTest
     {
         Profile(1000, 2);
         PlayerPrefs.SetInt("FunCheck", 0);
-        Open("Lobby");
-        Host.Play(0.2f);
+        OpenLobby();
         Host.Tap(Find("fun_yes"));
         Assert.Equal(11000, Coins);
         Assert.Equal(1, PlayerPrefs.GetInt("FunCheck"));

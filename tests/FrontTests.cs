@@ -87,8 +87,7 @@ public class FrontTests : GameTest
         Assert.Null(Find("bonus_collect"));
         GameObject profile = Find("UserData(Clone)");
         Open("Lucky");
-        Open("Lobby");
-        Host.Play(0.2f);
+        OpenLobby();
         Assert.Same(profile, Find("UserData(Clone)"));
         PlayerPrefs.SetInt("Level", 4);
         Text("lobby_state").text = "2";
@@ -105,16 +104,14 @@ public class FrontTests : GameTest
         PlayerPrefs.SetInt("TripleChance", 0);
         PlayerPrefs.SetInt("FunCheck", 0);
         PlayerPrefs.SetString("BigSale", "go");
-        Open("Lobby");
-        Host.Play(0.2f);
+        OpenLobby();
         Assert.Equal("Dally", Application.loadedLevelName);
         string[] popups = { "rullrec_manager", "fun_manager", "bigsale_manager" };
         string[] taken = { "DallyTime", "TripleChance", "FunCheck" };
         for (int i = 0; i < popups.Length; i++)
         {
             PlayerPrefs.SetInt(taken[i], taken[i] == "FunCheck" ? 1 : DateTime.Now.Day);
-            Open("Lobby");
-            Host.Play(0.2f);
+            OpenLobby();
             foreach (string popup in popups) Assert.Equal(popup == popups[i], Find(popup) != null);
             Assert.Equal(popups[i] != "fun_manager", Find("slot_icon_manager") != null);
         }
@@ -140,8 +137,7 @@ public class FrontTests : GameTest
     {
         Profile(1000);
         PlayerPrefs.SetString("BonusTime1", DateTime.Now.AddSeconds(-1).Ticks.ToString());
-        Open("Lobby");
-        Host.Play(0.2f);
+        OpenLobby();
         Assert.Null(Find("bonus_coin"));
         Host.Tap(Find("bonus_collect"));
         Assert.Null(Find("slot_icon_manager"));

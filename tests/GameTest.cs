@@ -51,6 +51,12 @@ public abstract class GameTest
     protected static void Lobby(float coins = 1000, int level = 1)
     {
         Profile(coins, level);
+        OpenLobby();
+    }
+
+    // The lobby, once its Start has made the profile object.
+    protected static void OpenLobby()
+    {
         Open("Lobby");
         Host.Play(0.2f);
     }
