@@ -18,10 +18,13 @@ public static class Scenes
         Host.Register("Title", () => Build(Title));
         Host.Register("Dally", () => Build(Dally));
         Host.Register("Lobby", () => Build(Lobby));
-        Host.Register("Lucky", () => Build(Lucky));
+        Host.Register("Lucky", () => Build(() => Lucky()));
+        Host.Register("Lucky_1", () => Build(() => Lucky(1)));
+        Host.Register("Lucky_2", () => Build(() => Lucky(2)));
+        Host.Register("Lucky_3", () => Build(() => Lucky()));
+        Host.Register("Lucky_4", () => Build(() => Lucky()));
         Host.Register("CandySpin", () => Build(CandySpin));
         Host.Register("Collection", () => Build(Collection));
-        Host.Register("MoreGames", () => Build(MoreGames));
     }
 
     // Objects are made inactive and switched on in the order made once the scene's fields are set,
@@ -73,11 +76,6 @@ public static class Scenes
     static void Logo()
     {
         Make<Logo>("Logo");
-    }
-
-    static void MoreGames()
-    {
-        Make<MoreGameProcessor>("MoreGameProcessor");
     }
 
     static void Title()
@@ -271,7 +269,7 @@ public static class Scenes
 
         // The promotions: free coins and more games panels, and the notice.
         GameObject freecoin = Make("freecoin_manager", null, false);
-        GameObject games = Make("game_manager", null, false);
+        GameObject games = Make<MoreGameProcessor>("game_manager", null, false).gameObject;
         foreach (string name in new[] { "freecoin", "ad_ok", "buy_game", "ad_ok_game" })
         {
             ad_ok ad = Button<ad_ok>(name, name == "freecoin" || name == "buy_game" ? slotIcons : name == "ad_ok" ? freecoin : games, 3, name.EndsWith("game") ? -2 : -3);
@@ -372,7 +370,8 @@ public static class Scenes
         }
     }
 
-    static void Lucky()
+    // Every slot machine is this one VegasSlots; mode picks the items that its spins drop (the code's own 0 where none is given).
+    static void Lucky(int mode = 0)
     {
         AudioSource audio = Make<AudioSource>("audio");
         TextMesh tempState = Text("temp_state", null, "0");
@@ -380,6 +379,7 @@ public static class Scenes
         TextMesh linesText = Text("lines_text");
         GameObject machine = Make("Slot Machine");
         VegasSlots slots = machine.AddComponent<VegasSlots>();
+        slots.mode_index = mode;
         machine.AddComponent<Camera>();
         slots.specialAudio = machine.AddComponent<AudioSource>();
         slots.coinShower = Make<ParticleSystem>("coin_shower");

@@ -209,6 +209,11 @@ public class FrontTests : GameTest
         Lobby(level: 4);
         Host.Tap(Find("slot_number2"));
         Assert.Equal("Lucky_1", Application.loadedLevelName);
+        Host.Frame();
+        VegasSlots machine = Find("Slot Machine").GetComponent<VegasSlots>();
+        Assert.Equal(1, machine.mode_index);
+        Host.Tap(Find("Spin"));
+        Assert.True(machine.spinning);
         var gates = new[] { (10, "slot_number3", "Lucky_2"), (12, "slot_number2_1", "Lucky_3"), (14, "slot_number2_2", "Lucky_4") };
         foreach (var (level, slot, scene) in gates)
             foreach (int at in new[] { level - 1, level })

@@ -15,14 +15,16 @@ public class MoreGamesTests : GameTest
         try
         {
             MoreGameProcessor.game_list = new GameInfo[0];
-            Open("MoreGames");
+            Lobby();
+            Host.Tap(Find("buy_game"));
             Host.Play(0.3f);
             GameInfo[] games = MoreGameProcessor.game_list;
             Assert.Equal(3, games.Length);
             Assert.Equal(Store.Substring(8) + "second", games[1].Url);
             for (int i = 0; i < 200 && Array.Exists(games, g => g.Icon == null); i++) Host.Play(0.05f, wallClock: true);
             Assert.All(games, g => Assert.NotNull(g.Icon));
-            var rightSide = new Vector2(Screen.width - 100, Screen.height - 80);
+            // Right of the lobby's buttons, so that only the list takes the tap.
+            var rightSide = new Vector2(Screen.width - 30, Screen.height - 80);
             Host.Tap(rightSide);
             Assert.True(Logged(Store + "first"));
             Host.Drag(new Vector2(400, 100), new Vector2(400, 340));
