@@ -67,6 +67,14 @@ public class EventTests : GameTest
         Host.Tap(Find("GiftBonus"));
         Host.Tap(Find("cancel"));
         Assert.Null(Find("betting_popup"));
+
+        // Doubling past a balance of a billion stakes the balance, written out in full.
+        Lobby(1000000000);
+        Host.Tap(Find("GiftBonus"));
+        for (int i = 0; i < 21; i++) Host.Tap(Find("right_button"));
+        Assert.Equal("1000000000", Text("betting_value").text);
+        Host.Tap(Find("gemble_ok"));
+        Assert.Equal(0, Coins);
     }
 
     [Fact]

@@ -27,9 +27,12 @@ public class MoreGamesTests : GameTest
             var rightSide = new Vector2(Screen.width - 30, Screen.height - 80);
             Host.Tap(rightSide);
             Assert.True(Logged(Store + "first"));
+            // The upper part of the second row, 120 below the first, opens the second game.
+            Host.Tap(new Vector2(Screen.width - 30, Screen.height - 200));
+            Assert.True(Logged(Store + "second"));
             Host.Drag(new Vector2(400, 100), new Vector2(400, 340));
             Host.Tap(rightSide);
-            Assert.True(Logged(Store + "second"));
+            Assert.True(Logged(Store + "third"));
         }
         finally
         {

@@ -53,6 +53,15 @@ public class SlotTests : GameTest
         Assert.NotEqual("996", Text("Coins").text);
         Host.Play(2);
         Assert.Equal("996", Text("Coins").text);
+
+        // Every configured icon, the last one too, is dealt onto the reels.
+        bool lastDealt = false;
+        for (int deal = 0; deal < 10 && !lastDealt; deal++)
+        {
+            slots.GenerateNewReels();
+            lastDealt = Array.Exists(slots.reelInfo, reel => Array.Exists(reel.slotOrder, slot => slot.ID == Scenes.IconNames.Length - 1));
+        }
+        Assert.True(lastDealt);
     }
 
     [Fact]

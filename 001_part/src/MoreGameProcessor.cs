@@ -82,6 +82,7 @@ public class MoreGameProcessor : MonoBehaviour {
 					slot_icon_start_y -= Input.mousePosition.y - now_pos_y;
 				}
 			}
+			now_pos_y = Input.mousePosition.y;
 
 		}
 		if (slot_icon_start_y > 70) {
@@ -102,7 +103,7 @@ public class MoreGameProcessor : MonoBehaviour {
 	public static string GetUrlStr(string url)
 	{
 		try {
-			WebClient wc = new WebClient();
+			using WebClient wc = new WebClient();
 			byte[] data = wc.DownloadData(url);
 			string data_str = System.Text.Encoding.UTF8.GetString(data);
 			return data_str;
@@ -132,7 +133,7 @@ public class MoreGameProcessor : MonoBehaviour {
 												GUI.DrawTexture (slot_icon, game_list [i].Icon);
 
 										if (Input.GetMouseButtonUp (0)) {
-												slot_icon = new Rect (Screen.width - (start_x + 200), slot_icon_start_y + 120 * i, 200, 200);	
+												slot_icon = new Rect (Screen.width - (start_x + 200), slot_icon_start_y + 120 * i, 200, 100);	
 												if (slot_icon.Contains (Event.current.mousePosition)) {
 														Application.OpenURL (game_list [i].Url);
 														break;

@@ -55,7 +55,7 @@ public class lobby_betting : MonoBehaviour {
 				if(coins >= int.Parse(reward_value.text)*2)
 					reward_value.text = (int.Parse(reward_value.text)*2).ToString();
 				else
-					reward_value.text = coins.ToString();
+					reward_value.text = coins.ToString("0");
 				break;
 			case "cancel":
 				gemble_popup.SetActive(false);

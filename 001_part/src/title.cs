@@ -246,14 +246,14 @@ public class title : MonoBehaviour {
             // differ once a value holds non-ASCII text.
             http.ContentLength = postData.Length;
 
-            Stream dataStream = http.GetRequestStream();
+            using Stream dataStream = http.GetRequestStream();
             dataStream.Write(postData, 0, postData.Length);
             dataStream.Close();
 
-            WebResponse response = http.GetResponse();
+            using WebResponse response = http.GetResponse();
 
             Stream stream = response.GetResponseStream();
-            StreamReader sr = new StreamReader(stream);
+            using StreamReader sr = new StreamReader(stream);
 
             string Msg = sr.ReadLine();
 

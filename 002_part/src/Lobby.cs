@@ -175,6 +175,7 @@ public class Lobby : MonoBehaviour
                 slot_icon_start_x = slot_icon_start_x + (int)(Input.mousePosition.x - now_pos_x );
             else if(!(Input.mousePosition.x <= now_pos_x))
                 slot_icon_start_x = slot_icon_start_x + (int)(Input.mousePosition.x - now_pos_x );
+            now_pos_x = (int)Input.mousePosition.x;
         }
 
         // Keeps the row from scrolling right of its starting offset of 20.

@@ -1554,7 +1554,7 @@ public void UpdateIconsPerReel()//Desired number of icons per reel
 				while(true)
 				{
 				// We pick the icon id from our iconInfo randomly using Random.Range which picks the max length of our iconInfo gameObject array
-				val = Random.Range(0, iconInfo.Length -1); //Create a random value ranging from 0 - our array max length -2;
+				val = Random.Range(0, iconInfo.Length); //Create a random value ranging from 0 - our array max length -1;
 				//Now, that we have our random index, we create a bool value per assigned index for frequency
 				frequency = (float)(int)iconInfo[val].frequency + 1; //We create a random frequency check based on the frequency assigned per icon in the scene.
 				// Rejection sampling: an icon is kept with probability 1/(frequency+1), so a
