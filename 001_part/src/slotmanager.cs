@@ -33,7 +33,7 @@ public class slotmanager : MonoBehaviour {
 				if(UnityEngine.Random.Range(0,2)==0 && jackpot_value< 1000000000)
 				{
 					int coin = jackpot_value+UnityEngine.Random.Range(100,30000); 
-				jackpot_value = coin;
+					jackpot_value = coin;
 					jackpot_text.text = coin.ToString("n0");
 				}
 
