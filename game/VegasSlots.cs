@@ -282,7 +282,6 @@ void OnMouseDown()
 }
 void Update()
 {
-	bool true_ = true;
         if (exp!=null){
 			float expbar_scale_x = exp.transform.localScale.x/7;
 		Vector3 scale = expbar.transform.localScale;
@@ -291,13 +290,13 @@ void Update()
 		}
 	// Either the bonus round or the gamble screen being active blocks reel clicks, spin, bet and
 	// line changes for this frame.
-	if (BonusGameManager.active == true_ || gemble_manager.active == true_)
+	if (BonusGameManager.active == true || gemble_manager.active == true)
 		inBonusGame = true;
 	else
 		inBonusGame = false;
 	// The star effect turned on by Spin is switched off again after about one second of
 	// accumulated frame time.
-	if (star_effect.enableEmission==true_) {
+	if (star_effect.enableEmission == true) {
 			gage_effect_time+=Time.deltaTime;
 		if(gage_effect_time>1){
 		star_effect.enableEmission = false;
@@ -312,7 +311,7 @@ void Update()
 		}
 	}
 	if (userData != null) {
-		if(userData.levelcheck()==true_)
+		if(userData.levelcheck() == true)
 		{
 			Levelup.SetActive (true);
 			item_manager.SetActive(false);
@@ -395,7 +394,7 @@ void Update()
 	} else {
 		// While idle after a first spin, the top three slots of each reel (the three visible
 		// faces) are animated; winners grow, the rest turn gray.
-		if(start_time==true_)
+		if(start_time == true)
 		{
 			for(int i = 0; i < reelInfo.Length; i++)
 			{
@@ -422,7 +421,7 @@ void Update()
 			// the coin shower runs only during that time.
 			if(userData.fluxCoins!= userData.coins && !coinShower.enableEmission)//Is there additional coins, then turn on the additional coins effect
 			coinShower.enableEmission = true;
-			if(userData.fluxCoins == userData.coins && coinShower.enableEmission == true_)//Is the addition coin done
+			if(userData.fluxCoins == userData.coins && coinShower.enableEmission == true)//Is the addition coin done
 				coinShower.enableEmission = false;
 			
 				
@@ -452,7 +451,7 @@ void Update()
 		
 		// Opening the gamble screen takes the current win back out of the balance and stores it,
 		// stops the win display and clears totalPayout.
-		if(gemble_manager.active == true_)
+		if(gemble_manager.active == true)
 		{
 			displayWinningEffects = false;
 			userData.coins -= totalPayout;
@@ -500,7 +499,7 @@ void Update()
 	
 	
 	// The auto-spin object being active acts as the auto-spin switch.
-	if (auto_manager != null && auto_manager.activeSelf == true_)//Auto Spin Engine
+	if (auto_manager != null && auto_manager.activeSelf == true)//Auto Spin Engine
 	{
 		AutoSpinning();//Call method
 	}
@@ -687,7 +686,7 @@ public void ClickBonus(Vector3 position) //detection when you intersect bonus it
 				hit.collider.GetComponent<SpriteRenderer>().enabled = false;
 				hit.collider.enabled = false;
 				picks--;
-				bonusInfo.bonusAmountText.text=(picks).ToString();
+				bonusInfo.bonusAmountText.text=picks.ToString();
 				StartCoroutine(CheckPicks()); //check if its the last icon for the bonus
 		}
 	}
@@ -717,9 +716,8 @@ public void MaxBet() //For maximum bet - only button on the right side of the sc
 
 public void Spin(float Deduction) //When we hit the spin button
 {
-	bool yes_ = true;
 	if(!spinning && !inBonusGame && userData) //Are we done spinning and we're not in scatter or bonus state? Then we can spin
-	  if (!(Deduction>userData.coins)) {
+	  if (Deduction <= userData.coins) {
 			effectsTimer = 0;//shining wining effects setter
 			star_effect.enableEmission = true;
 			start_time = true;
@@ -758,7 +756,7 @@ public void Spin(float Deduction) //When we hit the spin button
 				reelInfo[r].reel.audio.rolloffMode = AudioRolloffMode.Linear;
 				reelInfo[r].reel.audio.panLevel=0;
 			}
-			if(FreeSpin.active == yes_)
+			if(FreeSpin.active == true)
 				FreeSpin.SetActive(false);
 	}else{
 			inapp_popup.SetActive(true);
@@ -790,7 +788,7 @@ public void PopulateFaceIcons()//Randomize icon engine
 		{
 				// Reel r has iconsPerReel + r*iconsPerReelDifference slots, so each reel further
 				// right is longer and spins for longer. Example: 20 and 3 give reel 4 32 slots.
-				int j = r * (int)iconsPerReelDifference;
+				int j = r * iconsPerReelDifference;
 				faceIcons[(r * 3) + 0] = reelInfo[r].slotOrder[iconsPerReel + j - 1].ID;
 			faceSprites[(r*3) + 0] = (iconsPerReel + j - 1);
 				faceIcons[(r * 3) + 1] = reelInfo[r].slotOrder[iconsPerReel + j -2].ID;
@@ -852,7 +850,7 @@ public void CalculatePayout() //Payout engine
 		
 			PayoutInfo payout = new PayoutInfo(); //Create a new winning info
 		
-		if((int)payoutOrder == 0) //This is for picking up our payoutorigin from left
+		if(payoutOrder == PayoutOrder.fromLeft) //This is for picking up our payoutorigin from left
 		{
 				// A leading wild takes the ID of the first normal icon after it; an all-wild line,
 				// or a bonus or scatter reached first, keeps the wild's own ID.
@@ -889,7 +887,7 @@ public void CalculatePayout() //Payout engine
 				{
 					payout.amount++; //Amount count ++
 			
-					if((int)payoutOrder == 0) //just to make sure if we set it be from left
+					if(payoutOrder == PayoutOrder.fromLeft) //just to make sure if we set it be from left
 					{
 						if(z < 4) //for our loop
 							if(payout.ID != faceIcons[linesInfo.lineInfo[chances].lineNumbers[z+1]] ) //we check the next numbers - if we have the same ID equal to our payout AMOUNT
@@ -951,7 +949,7 @@ public void CalculatePayout() //Payout engine
 		linesInfo.lineInfo[chances].winningValue = iconInfo[payout.ID].xTwo*betAmounts[(int)currentBet];
 		linesInfo.lineInfo[chances].winner = true;
 				linesInfo.lineInfo[chances].winningIconIDs = new int[2];
-							if((int)payoutOrder == 0)
+							if(payoutOrder == PayoutOrder.fromLeft)
 					{
 							// winningIconIDs hold row indexes (0..2) per reel, not faceIcons
 							// indexes; StopReel turns them into slot indexes counted from the top.
@@ -973,7 +971,7 @@ public void CalculatePayout() //Payout engine
 		linesInfo.lineInfo[chances].winningValue = iconInfo[payout.ID].xThree*betAmounts[(int)currentBet];
 		linesInfo.lineInfo[chances].winner = true;
 				linesInfo.lineInfo[chances].winningIconIDs = new int[3];
-				if((int)payoutOrder == 0)
+				if(payoutOrder == PayoutOrder.fromLeft)
 					{
 							linesInfo.lineInfo[chances].winningIconIDs[0] = (int) linesInfo.lineInfo[chances].LineNumbers.firstReel;
 							linesInfo.lineInfo[chances].winningIconIDs[1] = (int) linesInfo.lineInfo[chances].LineNumbers.secondReel;
@@ -996,7 +994,7 @@ public void CalculatePayout() //Payout engine
 		linesInfo.lineInfo[chances].winningValue = iconInfo[payout.ID].xFour*betAmounts[(int)currentBet];
 		linesInfo.lineInfo[chances].winner = true;
 						linesInfo.lineInfo[chances].winningIconIDs = new int[4];
-				if((int)payoutOrder == 0)
+				if(payoutOrder == PayoutOrder.fromLeft)
 					{
 							linesInfo.lineInfo[chances].winningIconIDs[0] = (int) linesInfo.lineInfo[chances].LineNumbers.firstReel;
 							linesInfo.lineInfo[chances].winningIconIDs[1] = (int) linesInfo.lineInfo[chances].LineNumbers.secondReel;
@@ -1019,7 +1017,7 @@ public void CalculatePayout() //Payout engine
 		linesInfo.lineInfo[chances].winningValue = iconInfo[payout.ID].xFive*betAmounts[(int)currentBet];
 		linesInfo.lineInfo[chances].winner = true;
 						linesInfo.lineInfo[chances].winningIconIDs = new int[5];
-				if((int)payoutOrder == 0)
+				if(payoutOrder == PayoutOrder.fromLeft)
 					{
 							linesInfo.lineInfo[chances].winningIconIDs[0] = (int) linesInfo.lineInfo[chances].LineNumbers.firstReel;
 							linesInfo.lineInfo[chances].winningIconIDs[1] = (int) linesInfo.lineInfo[chances].LineNumbers.secondReel;
@@ -1066,7 +1064,7 @@ public void StopReel(int key) //This is to stop our reel and bounce it.
 				{
 					for(int i = 0; i < line.winningIconIDs.Length; i++)
 					{
-					if((int) payoutOrder == 0)
+					if(payoutOrder == PayoutOrder.fromLeft)
 						reelInfo[i].slotOrder[reelInfo[i].slotOrder.Length-1-line.winningIconIDs[i]].canAnimate = true;
 					if(payoutOrder == PayoutOrder.fromRight)
 						reelInfo[4-i].slotOrder[reelInfo[4-i].slotOrder.Length-1-line.winningIconIDs[i]].canAnimate = true;
@@ -1092,7 +1090,7 @@ public void StopReel(int key) //This is to stop our reel and bounce it.
 				
 			}
 			
-			if(!(payoutAmount <= 0))
+			if(payoutAmount > 0)
 			{
 				AddCoins(payoutAmount, true); //Add our winnings
 				
@@ -1171,9 +1169,8 @@ public void EngageScatters() //Handles our scatter features
 }
 public void AutoSpinning()//Automatic Spinning Method
 {
-	bool yes_ = true;
 	// Any scatter, bonus or gamble state switches auto-spin off and shows the start button again.
-	if (scatterObject.activeSelf || inBonusGame == yes_ || gemble_manager.activeSelf == yes_) {
+	if (scatterObject.activeSelf || inBonusGame == true || gemble_manager.activeSelf == true) {
 			auto_manager.SetActive(false);
 			auto_start_manager.SetActive(true);
 			auto_stop_manager.SetActive(false);
@@ -1274,7 +1271,7 @@ IEnumerator EndBonusGame() //to all the items in the box - End Bonus Game
 		bonusInfo.bonusItemInfo[i].@object.GetComponent<BonusObjectValue>().displayValue = false;
 	}
 	
-	if((bool)bonusInfo.bonusBackground.animation["BonusEnd"]) //adding an ending bonus for bg 
+	if(bonusInfo.bonusBackground.animation["BonusEnd"]) //adding an ending bonus for bg 
 		bonusInfo.bonusBackground.animation.Play("BonusEnd");
 	
 	if(audioInfo.Length > 7 && audioInfo[7].audioClip) //Arrows release sound
@@ -1450,29 +1447,27 @@ public void GenerateNewLine()//Line effect for HitBox winning line
 
 public void LineVisuals(int ID)//LineBox left position
 {
-	((LineRenderer)linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))).SetPosition(0, linesInfo.lineInfo[ID].lineBoxPosition + new Vector3(0.5f, 0, -0.5f));
-	((LineRenderer)linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[0]]);
-	((LineRenderer)linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+	linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(0, linesInfo.lineInfo[ID].lineBoxPosition + new Vector3(0.5f, 0, -0.5f));
+	linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[0]]);
+	linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 	
-	Transform previous = null;
-	previous = linesInfo.lineInfo[ID].lineParent.transform;
+	Transform previous = linesInfo.lineInfo[ID].lineParent.transform;
 	
 	for(int i = 0; i < 5; i++)
 	{
-		Transform next = null;
-		next = linesInfo.lineInfo[ID].lineParent.transform.GetChild(i);
+		Transform next = linesInfo.lineInfo[ID].lineParent.transform.GetChild(i);
 		next.renderer.material = previous.gameObject.renderer.sharedMaterial;
 		
-		((LineRenderer)next.GetComponent(typeof(LineRenderer))).SetPosition(0, linePositions[linesInfo.lineInfo[ID].lineNumbers[i]]);
-		((LineRenderer)next.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+		next.GetComponent<LineRenderer>().SetPosition(0, linePositions[linesInfo.lineInfo[ID].lineNumbers[i]]);
+		next.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 		
 		if(i < 4)
 		{
-			((LineRenderer)next.GetComponent(typeof(LineRenderer))).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[i+1]]);
-			((LineRenderer)next.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+			next.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[i+1]]);
+			next.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 		} else {
-			((LineRenderer)next.GetComponent(typeof(LineRenderer))).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[i]] + new Vector3(5, 0, 0));
-			((LineRenderer)next.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+			next.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[i]] + new Vector3(5, 0, 0));
+			next.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 		}
 		
 		previous = next;
@@ -1481,29 +1476,27 @@ public void LineVisuals(int ID)//LineBox left position
 
 public void ReverseLineVisuals(int ID) //For lineBox right position
 {
-	((LineRenderer)linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))).SetPosition(0, linesInfo.lineInfo[ID].lineBoxPosition - new Vector3(0.5f, 0, 0.5f));
-	((LineRenderer)linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[4]]);
-	((LineRenderer)linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+	linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(0, linesInfo.lineInfo[ID].lineBoxPosition - new Vector3(0.5f, 0, 0.5f));
+	linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[4]]);
+	linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 	
-	Transform previous = null;
-	previous = linesInfo.lineInfo[ID].lineParent.transform;
+	Transform previous = linesInfo.lineInfo[ID].lineParent.transform;
 	
 	for(int i = 4; i > -1; i--)
 	{
-		Transform next = null;
-		next = linesInfo.lineInfo[ID].lineParent.transform.GetChild(i);
+		Transform next = linesInfo.lineInfo[ID].lineParent.transform.GetChild(i);
 		next.renderer.sharedMaterial = previous.renderer.sharedMaterial;
 		
-		((LineRenderer)next.GetComponent(typeof(LineRenderer))).SetPosition(0, linePositions[linesInfo.lineInfo[ID].lineNumbers[i]]);
-		((LineRenderer)next.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+		next.GetComponent<LineRenderer>().SetPosition(0, linePositions[linesInfo.lineInfo[ID].lineNumbers[i]]);
+		next.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 		
 		if(i > 0)
 		{
-			((LineRenderer)next.GetComponent(typeof(LineRenderer))).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[i-1]]);
-			((LineRenderer)next.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+			next.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[i-1]]);
+			next.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 		} else {
-			((LineRenderer)next.GetComponent(typeof(LineRenderer))).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[i]] - new Vector3(5, 0, 0));
-			((LineRenderer)next.GetComponent(typeof(LineRenderer))).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+			next.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[i]] - new Vector3(5, 0, 0));
+			next.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 		}
 		
 		previous = next;
@@ -1531,7 +1524,7 @@ public void UpdateIconsPerReel()//Desired number of icons per reel
 {
 	for(int r = 0; r < reelInfo.Length; r++)
 	{
-		int j = r * (int)iconsPerReelDifference;
+		int j = r * iconsPerReelDifference;
 		System.Array.Resize<SlotInfo>(ref reelInfo[r].slotOrder, iconsPerReel + j);
 		
 		for(int i = 0; i < iconsPerReel + j; i++)
@@ -1556,7 +1549,7 @@ public void UpdateIconsPerReel()//Desired number of icons per reel
 				// We pick the icon id from our iconInfo randomly using Random.Range which picks the max length of our iconInfo gameObject array
 				val = Random.Range(0, iconInfo.Length); //Create a random value ranging from 0 - our array max length -1;
 				//Now, that we have our random index, we create a bool value per assigned index for frequency
-				frequency = (float)(int)iconInfo[val].frequency + 1; //We create a random frequency check based on the frequency assigned per icon in the scene.
+				frequency = iconInfo[val].frequency + 1; //We create a random frequency check based on the frequency assigned per icon in the scene.
 				// Rejection sampling: an icon is kept with probability 1/(frequency+1), so a
 				// higher frequency makes it rarer. Example: frequency 0 always keeps it, 3 keeps
 				// it 25% of the time.
@@ -1596,7 +1589,7 @@ public void UpdateIconsPerReel()//Desired number of icons per reel
 		
 		RepositionReel(r, -1 * reelInfo[r].slotOrder[0].size.y); //make them all equal
 		
-		int p = (int)iconsPerReel + j - 2; // For default scene, we set the last icon to 2 instead of 3 so that we give a little offset - just for aesthetic purposes
+		int p = iconsPerReel + j - 2; // For default scene, we set the last icon to 2 instead of 3 so that we give a little offset - just for aesthetic purposes
 		
 		// Target sets the top three slots (Length-1..Length-3) in view; p = slots - 2 means the
 		// reel scrolls almost its full length.
@@ -1608,9 +1601,8 @@ public void UpdateIconsPerReel()//Desired number of icons per reel
 
 public void RepositionReel(int ID, float yPos)//reel set to default position
 {
-	float value = yPos;
 	Vector3 faceValuePos = reelInfo[ID].reel.transform.position;
-	faceValuePos.y = value;
+	faceValuePos.y = yPos;
 	reelInfo[ID].reel.transform.position = faceValuePos;
 }
 	
