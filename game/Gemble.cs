@@ -45,10 +45,9 @@ public class Gemble : MonoBehaviour {
 
 		
 		// userdata 
-		UserData useDatam2 = null;
-		useDatam2 = GameObject.Find ("UserData(Clone)").GetComponent<UserData>();
-		if(useDatam2!=null)
-			useDatam2.GetCoinUpdate();
+		UserData userData = GameObject.Find ("UserData(Clone)").GetComponent<UserData>();
+		if(userData!=null)
+			userData.GetCoinUpdate();
 
 		if (SlotIcon != null) {
 			if(!SlotIcon.activeSelf) SlotIcon.SetActive(true);

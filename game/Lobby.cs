@@ -73,11 +73,9 @@ public class Lobby : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
 
 
-        GameObject data = null;
-
         // Reuses an existing UserData instance so returning to the lobby does not create a second
         // one.
-        if (GameObject.Find("UserData(Clone)")) data = GameObject.Find("UserData(Clone)"); 
+        GameObject data = GameObject.Find("UserData(Clone)");
 
         if (data == null)
         {
@@ -151,11 +149,11 @@ public class Lobby : MonoBehaviour
         {
             bonus_collect1.SetActive(false);
             bonus_coin.SetActive(true);
-            // Ticks are 100 ns, so dividing by 10000000 gives seconds. For example, 37230 seconds
-            // left shows as "10 h 20 m 30 s ".
-            bonustext1.text = (Math.Max(0,(differ  - DateTime.Now.Ticks) / 10000000 / 60 /60 ) + " h ");
-            bonustext1.text = bonustext1.text + (Math.Max(0, (differ - DateTime.Now.Ticks) / 10000000 / 60 % 60 ) + " m ");
-            bonustext1.text = bonustext1.text + (Math.Max(0, (differ - DateTime.Now.Ticks) / 10000000 % 60 ) + " s ");
+            // Dividing ticks by TicksPerSecond gives seconds. For example, 37230 seconds left shows
+            // as "10 h 20 m 30 s ".
+            bonustext1.text = (Math.Max(0,(differ  - DateTime.Now.Ticks) / TimeSpan.TicksPerSecond / 60 /60 ) + " h ");
+            bonustext1.text = bonustext1.text + (Math.Max(0, (differ - DateTime.Now.Ticks) / TimeSpan.TicksPerSecond / 60 % 60 ) + " m ");
+            bonustext1.text = bonustext1.text + (Math.Max(0, (differ - DateTime.Now.Ticks) / TimeSpan.TicksPerSecond % 60 ) + " s ");
         }
 
         if (userData1 != null)
@@ -173,7 +171,7 @@ public class Lobby : MonoBehaviour
             // rightward drags still apply.
             if (  slot_icon_start_x > -slotData.Length * 150)
                 slot_icon_start_x = slot_icon_start_x + (int)(Input.mousePosition.x - now_pos_x );
-            else if(!(Input.mousePosition.x <= now_pos_x))
+            else if(Input.mousePosition.x > now_pos_x)
                 slot_icon_start_x = slot_icon_start_x + (int)(Input.mousePosition.x - now_pos_x );
             now_pos_x = (int)Input.mousePosition.x;
         }

@@ -47,8 +47,8 @@ public class MoreGameProcessor : MonoBehaviour {
 				string res_str = GetUrlStr("http://zaldevex.example/game_list.txt");
 				if( res_str != null ) 
 				{
-					char[] trim_words = {'$'};
-					string[] game_info =  res_str.Split(trim_words);
+					char[] separators = {'$'};
+					string[] game_info =  res_str.Split(separators);
 					game_list = new GameInfo[game_info.Length-1];
 					for (int i=0; i<game_list.Length; i++){
 						game_list[i] = new GameInfo();

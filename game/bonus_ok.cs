@@ -38,9 +38,8 @@ public class bonus_ok : MonoBehaviour
     /// </summary>
     public virtual void OnMouseUp()
     {
-		bool @do = true;
 		if (name == "SpecialBonus") {
-			if (slot_icon.active == @do) {
+			if (slot_icon.active == true) {
 				slot_icon.SetActive(false);
 				reward_manager.SetActive(true);
 				Audio.PlayOneShot(Button_click);				
@@ -59,11 +58,11 @@ public class bonus_ok : MonoBehaviour
 				buy_manager.SetActive(true);
 				// GameObject.Find returns only active objects, so this throws if rullrec_manager
 				// is already inactive.
-				GameObject gRGen = GameObject.Find("rullrec_manager");			
-				gRGen.SetActive(false);
+				GameObject rullrecManager = GameObject.Find("rullrec_manager");			
+				rullrecManager.SetActive(false);
 			} else {
 				float cn = PlayerPrefs.GetFloat("Coins");
-				PlayerPrefs.SetFloat("Coins", cn + int.Parse(special_bonus.text.ToString()));
+				PlayerPrefs.SetFloat("Coins", cn + int.Parse(special_bonus.text));
 				userData = GameObject.Find("UserData(Clone)").GetComponent<UserData>();
 				if (userData != null)
 					userData.GetCoinUpdate();
@@ -73,8 +72,8 @@ public class bonus_ok : MonoBehaviour
 		else {
 			Debug.Log("result ok");
 			Audio.PlayOneShot(Button_click);	
-	        GameObject gRGen = GameObject.Find("bonus_collect");
-		    gRGen.SetActive(false);
+	        GameObject bonusCollect = GameObject.Find("bonus_collect");
+		    bonusCollect.SetActive(false);
 		
 		    float n = PlayerPrefs.GetFloat("Coins");
 	        PlayerPrefs.SetFloat("Coins", n + 1000);
@@ -84,9 +83,9 @@ public class bonus_ok : MonoBehaviour
 	
          	// Setting this label to "1" signals the lobby state; it only works while lobby_state
          	// is active, as Find would return null otherwise.
-         	TextMesh temInfo = GameObject.Find("lobby_state").GetComponent<TextMesh>();
-	        if (temInfo != null)
-		        temInfo.text = "1";
+         	TextMesh lobbyState = GameObject.Find("lobby_state").GetComponent<TextMesh>();
+	        if (lobbyState != null)
+		        lobbyState.text = "1";
 
 			reward_manager.SetActive(false);
 			slot_icon.SetActive(true);

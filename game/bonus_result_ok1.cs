@@ -42,11 +42,11 @@ public class bonus_result_ok1 : MonoBehaviour
 
         // Both objects must be active when clicked, since Find skips inactive objects and
         // SetActive on null throws.
-        GameObject gRGen = GameObject.Find("bonus_result");
-        gRGen.SetActive(false);
+        GameObject bonusResult = GameObject.Find("bonus_result");
+        bonusResult.SetActive(false);
 
-        GameObject gRGen1 = GameObject.Find("BonusGameManager");
-        gRGen1.SetActive(false);
+        GameObject bonusGameManager = GameObject.Find("BonusGameManager");
+        bonusGameManager.SetActive(false);
 
         float n = PlayerPrefs.GetFloat("Coins");
         PlayerPrefs.SetFloat("Coins", n + int.Parse(bonus_value.text));

@@ -22,7 +22,7 @@ public class gemble_black : MonoBehaviour {
 	void Update () {
 		if(waitTime)
 		{
-			if((DateTime.Now.Ticks - oldTime)/10000000 > 1)
+			if((DateTime.Now.Ticks - oldTime)/TimeSpan.TicksPerSecond > 1)
 			{
 				waitTime = false;
 				

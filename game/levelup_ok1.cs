@@ -24,7 +24,7 @@ public class levelup_ok1 : MonoBehaviour
     public virtual void OnMouseUp()
     {
         float n = PlayerPrefs.GetFloat("Coins");
-        PlayerPrefs.SetFloat("Coins", n + int.Parse(level_up_value.text.ToString()));
+        PlayerPrefs.SetFloat("Coins", n + int.Parse(level_up_value.text));
         // userData is set in Start, so a click before Start runs or without a UserData clone
         // throws here.
         userData.GetCoinUpdate();

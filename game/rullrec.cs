@@ -43,7 +43,7 @@ public class rullrec : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		TransformRot2 ();
+		RotateWheel ();
 
 
 		if(inapp_success)
@@ -73,7 +73,7 @@ public class rullrec : MonoBehaviour {
 		}
 	}
 
-	void TransformRot2()
+	void RotateWheel()
 	{
 		if(start)
 		{

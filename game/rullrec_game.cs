@@ -44,7 +44,7 @@ public class rullrec_game : MonoBehaviour {
 				spin_count++;
 				break;
 			case "2":
-				TransformRot2 ();
+				RotateWheel ();
 				break;
 		}
 	}
@@ -56,7 +56,7 @@ public class rullrec_game : MonoBehaviour {
 
 
 
-	void TransformRot2()
+	void RotateWheel()
 	{
 		
 		tm+=Time.deltaTime;

@@ -32,9 +32,8 @@ public class slotmanager : MonoBehaviour {
 			{
 				if(UnityEngine.Random.Range(0,2)==0 && jackpot_value< 1000000000)
 				{
-					int coin = jackpot_value+UnityEngine.Random.Range(100,30000); 
-					jackpot_value = coin;
-					jackpot_text.text = coin.ToString("n0");
+					jackpot_value += UnityEngine.Random.Range(100,30000);
+					jackpot_text.text = jackpot_value.ToString("n0");
 				}
 
 				jackpot_time = 0;

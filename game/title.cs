@@ -125,14 +125,14 @@ public class title : MonoBehaviour {
         Screen.SetResolution(Screen.width, Screen.height, true);
 
 
-        GameObject Popup1 = GameObject.Find("popup");
+        GameObject popup = GameObject.Find("popup");
         // Find returns only active objects. If no active "popup" exists, this throws and the
         // analytics call below never runs.
-        Popup1.SetActive(false);
+        popup.SetActive(false);
 
         // The report runs synchronously on the main thread in Start, so a slow network holds up
         // the first frame. Any failure is caught and only logged.
-        TestMessage(PlayerPrefs.GetString("UserID"), PlayerPrefs.GetInt("Level").ToString(), PlayerPrefs.GetFloat("Coins").ToString());
+        SendBootupEvent(PlayerPrefs.GetString("UserID"), PlayerPrefs.GetInt("Level").ToString(), PlayerPrefs.GetFloat("Coins").ToString());
     }
     void Update()
     {
@@ -224,7 +224,7 @@ public class title : MonoBehaviour {
         return sb.ToString();
     }
 
-    private void TestMessage(string user_id, string level, string coin)
+    private void SendBootupEvent(string user_id, string level, string coin)
     {       
         try
         {
