@@ -17,7 +17,7 @@ public class JackpotProcessor : MonoBehaviour {
 		switch (state ){
 			case 0 :
 				time_cnt += Time.deltaTime;
-				if(time_cnt > (3) ) {
+				if(time_cnt > 3) {
 					time_cnt = 0;
 					if( Random.Range(0,2) == 0 ) {
 						state = 1;
@@ -29,7 +29,7 @@ public class JackpotProcessor : MonoBehaviour {
 				break;
 			case 1 :
 				time_cnt += Time.deltaTime;
-				if(time_cnt > (3) ) {
+				if(time_cnt > 3) {
 					this.game_object.SetActive(false);
 					time_cnt = 0;
 					state = 0;
